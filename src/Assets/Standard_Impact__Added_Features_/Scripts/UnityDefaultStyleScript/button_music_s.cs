@@ -70,9 +70,9 @@ public class button_music_s : MonoBehaviour
 			value = (int)UnityBuiltins.parseFloat(PlayerPrefs.GetString("music"));
 		}
 		
+		audio.clip = mus1;
 		if( UnityBuiltins.parseFloat( PlayerPrefs.GetString("music") ) == 1 )
 		{
-			audio.clip = mus1;
 			audio.Play();
 		}
 		
