@@ -91,6 +91,16 @@ namespace UnityEngine
   {
     public string name;
 
+    // a prefab's copy, named as Unity names it, in the loaded scene, awake
+    public static Object Instantiate(Object original)
+    {
+      GameObject clone = new GameObject(original.name + "(Clone)");
+      foreach (Component c in ((GameObject)original).components) clone.add((Component)c.MemberwiseClone());
+      engine.objects.Add(clone);
+      engine.awake(clone);
+      return clone;
+    }
+
     public static void Destroy(Object obj)
     {
       ((GameObject)obj).destroyed = true;

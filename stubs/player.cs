@@ -34,7 +34,7 @@ public static class player
       ad_controller()
     };
     engine.scenes["scene1"] = () => new List<GameObject> {
-      make("start", new start_s()),
+      make("start", new start_s { triple_block = make("triple_block", new triple_block_s()) }),
       make("gui_drawer", new gui_s(), new left_button_s(), new right_button_s(), new fall_button_s(), new rotate_button_s(), new menu_button2_s()),
       make("game_over", new menu_button_s { enabled = false }, new rateme_button_s { enabled = false }, new submit_button_s { enabled = false }),
       ad_controller(),
